@@ -1,0 +1,105 @@
+using Acr.UserDialogs;
+using MarcTron.Plugin;
+using Numerology.Constants;
+using Numerology.Services;
+using Prism.Navigation;
+using System;
+using System.Timers;
+
+namespace Numerology.ViewModels
+{
+    /// <summary>
+    /// Holds the page behind a loading dialog until the interstitial ad is closed, or until 15
+    /// seconds pass, whichever comes first.
+    /// </summary>
+    public class NinethPartViewModel : ViewModelBase
+    {
+        private bool _isPageVisible;
+
+        public bool IsPageVisible
+        {
+            get { return _isPageVisible; }
+            set { SetProperty(ref _isPageVisible, value); }
+        }
+
+        private string _youthCycle;
+
+        public string YouthCycle
+        {
+            get { return _youthCycle; }
+            set { SetProperty(ref _youthCycle, value); }
+        }
+        private string _adultCycle;
+
+        public string AdultCycle
+        {
+            get { return _adultCycle; }
+            set { SetProperty(ref _adultCycle, value); }
+        }
+        private string _oldCycle;
+
+        public string OldCycle
+        {
+            get { return _oldCycle; }
+            set { SetProperty(ref _oldCycle, value); }
+        }
+        System.Timers.Timer timer;
+
+        public NinethPartViewModel(INavigationService navigationService, IFirebaseService firebaseService) : base(navigationService, firebaseService)
+        {
+            timer = new System.Timers.Timer();
+
+            // 15 seconds is the fallback, so a slow or failed ad load cannot keep the page hidden.
+            timer.Interval = 15000;
+            timer.Elapsed += Timer_Elapsed;
+            timer.Enabled = true;
+            UserDialogs.Instance.ShowLoading("Yükleniyor...");
+
+            // The ad events are attached to the shared CrossMTAdmob instance and are detached only
+            // when the ad closes, so if the ad never closes they stay attached.
+            CrossMTAdmob.Current.LoadInterstitial("ca-app-pub-XXXXXXXXXXXXXXXX/YYYYYYYYYY");
+            CrossMTAdmob.Current.OnInterstitialLoaded += Current_OnInterstitialLoaded;
+            CrossMTAdmob.Current.OnInterstitialClosed += Current_OnInterstitialClosed;
+        }
+
+        public override void Initialize(INavigationParameters parameters)
+        {
+            if (parameters.ContainsKey("Analysis"))
+            {
+                this.NameAnalyse = parameters.GetValue<Model.AnalysisModel>("Analysis");
+            }
+        }
+
+        private void Timer_Elapsed(object sender, ElapsedEventArgs e)
+        {
+            // Unsubscribing makes the handler act once, even though the timer itself keeps
+            // running.
+            timer.Elapsed -= Timer_Elapsed;
+
+            // Runs on a timer thread, not the UI thread.
+            if (!IsPageVisible)
+            {
+                UserDialogs.Instance.HideLoading();
+                IsPageVisible = true;
+            }
+        }
+
+        private void Current_OnInterstitialClosed(object sender, EventArgs e)
+        {
+            CrossMTAdmob.Current.OnInterstitialLoaded -= Current_OnInterstitialLoaded;
+            CrossMTAdmob.Current.OnInterstitialClosed -= Current_OnInterstitialClosed;
+            IsPageVisible = true;
+        }
+
+        private void Current_OnInterstitialLoaded(object sender, EventArgs e)
+        {
+            // The loading dialog is hidden only while the page is still hidden; once the page is
+            // visible, the dialog has already been hidden.
+            if (!IsPageVisible)
+            {
+                UserDialogs.Instance.HideLoading();
+            }
+            CrossMTAdmob.Current.ShowInterstitial();
+        }
+    }
+}
