@@ -73,7 +73,7 @@ namespace Numerology.Sqlite
 
         public bool IsRecordExists(AnalysisModel record)
         {
-            return dbConnection.Table<AnalysisModel>().Any(v => v == record);
+            return dbConnection.Table<AnalysisModel>().Any(v => v.AnalysisID == record.AnalysisID);
         }
 
         /// <summary>

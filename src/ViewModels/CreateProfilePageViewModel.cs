@@ -5,7 +5,6 @@ using Numerology.Model;
 using Numerology.Services;
 using Prism.Commands;
 using Prism.Navigation;
-using Prism.Services;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -231,7 +230,7 @@ namespace Numerology.ViewModels
                 foreach (var item in chakraAnalysisDic)
                 {
                     var mean = "";
-                    var definition = await FirebaseService.GetMeansAsAll(title: "Definition", reference: item.Key + "ChakraMean");
+                    var definition = await FirebaseService.GetMeansAsAll(itemKey: "Definition", category: item.Key + "ChakraMean");
                     // Meanings exist only up to three energy units, so any higher count uses the
                     // text for 3 while the real count still appears in the output.
                     if (item.Value >= 3)

@@ -67,6 +67,12 @@ namespace Numerology.ViewModels
             if (parameters.ContainsKey("Analysis"))
             {
                 this.NameAnalyse = parameters.GetValue<Model.AnalysisModel>("Analysis");
+
+                // LifeCycle holds the youth, adult and wisdom periods, comma-separated.
+                string[] arrayLifeCycle = NameAnalyse.LifeCycle.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                YouthCycle = arrayLifeCycle[0];
+                AdultCycle = arrayLifeCycle[1];
+                OldCycle = arrayLifeCycle[2];
             }
         }
 

@@ -7,7 +7,6 @@ using Xamarin.Forms.Internals;
 
 
 
-using Plugin.MtAdmob;
 
 namespace Numerology.Views
 {

@@ -1,0 +1,48 @@
+// Stand-in for Xamarin.Essentials' SecureStorage: the values are kept in a JSON file in the
+// LocalApplicationData folder, across runs. The file is not encrypted (the device's keystore does
+// that).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+
+namespace Xamarin.Essentials
+{
+    public static class SecureStorage
+    {
+        static readonly object _fileLock = new object();
+
+        static string FilePath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "secure-storage.json");
+
+        /// <summary>
+        /// null when nothing is stored under the key.
+        /// </summary>
+        public static Task<string> GetAsync(string key)
+        {
+            lock (_fileLock)
+            {
+                Read().TryGetValue(key, out string value);
+                return Task.FromResult(value);
+            }
+        }
+
+        public static Task SetAsync(string key, string value)
+        {
+            lock (_fileLock)
+            {
+                Dictionary<string, string> values = Read();
+                values[key] = value;
+                File.WriteAllText(FilePath, JsonConvert.SerializeObject(values, Formatting.Indented));
+                return Task.CompletedTask;
+            }
+        }
+
+        static Dictionary<string, string> Read()
+        {
+            return File.Exists(FilePath)
+                ? JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(FilePath))
+                : new Dictionary<string, string>();
+        }
+    }
+}
