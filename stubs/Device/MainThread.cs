@@ -25,20 +25,6 @@ namespace Phone
             _queue.Add(() => d(state));
         }
 
-        public override void Send(SendOrPostCallback d, object state)
-        {
-            if (IsCurrent)
-            {
-                d(state);
-                return;
-            }
-            using (var done = new ManualResetEventSlim())
-            {
-                Post(s => { d(s); done.Set(); }, state);
-                done.Wait();
-            }
-        }
-
         public override SynchronizationContext CreateCopy()
         {
             return this;

@@ -1,5 +1,5 @@
 // Stand-in for the phone's Xamarin.Forms platform services: the main thread, timers and fixed
-// font sizes. There is no renderer, so nothing is measured or drawn.
+// font sizes. There is no renderer, so nothing is measured, drawn or animated.
 using System;
 using System.IO;
 using System.Reflection;
@@ -34,7 +34,7 @@ namespace Phone
 
         public Ticker CreateTicker()
         {
-            return new MainThreadTicker(_mainThread);
+            throw new NotSupportedException("Nothing animates on the text screen.");
         }
 
         public Assembly[] GetAssemblies()
@@ -122,31 +122,6 @@ namespace Phone
                     timer.Dispose();
                 }
             }, null), null, interval, Timeout.InfiniteTimeSpan);
-        }
-
-        /// <summary>
-        /// Animation frames every 16 ms on the main thread while an animation runs.
-        /// </summary>
-        sealed class MainThreadTicker : Ticker
-        {
-            readonly MainThread _mainThread;
-            Timer _timer;
-
-            public MainThreadTicker(MainThread mainThread)
-            {
-                _mainThread = mainThread;
-            }
-
-            protected override void EnableTimer()
-            {
-                _timer = new Timer(_ => _mainThread.Post(__ => SendSignals(), null), null, 16, 16);
-            }
-
-            protected override void DisableTimer()
-            {
-                _timer?.Dispose();
-                _timer = null;
-            }
         }
     }
 }

@@ -27,7 +27,7 @@ namespace Phone
             _mainThread = mainThread;
         }
 
-        public Page CurrentPage =>
+        Page CurrentPage =>
             _application.MainPage is NavigationPage navigationPage ? navigationPage.CurrentPage : _application.MainPage;
 
         /// <summary>

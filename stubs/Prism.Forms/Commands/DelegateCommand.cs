@@ -7,29 +7,11 @@ namespace Prism.Commands
     /// <summary>
     /// A command that runs an action; it can always execute.
     /// </summary>
-    public class DelegateCommand : ICommand
+    public class DelegateCommand : DelegateCommand<object>
     {
-        readonly Action _execute;
-
         public DelegateCommand(Action execute)
+            : base(parameter => execute())
         {
-            _execute = execute;
-        }
-
-        public event EventHandler CanExecuteChanged
-        {
-            add { }
-            remove { }
-        }
-
-        public bool CanExecute(object parameter)
-        {
-            return true;
-        }
-
-        public void Execute(object parameter)
-        {
-            _execute();
         }
     }
 
