@@ -5,6 +5,7 @@
 // and is never contacted.
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using Firebase.Database.Query;
 using Newtonsoft.Json.Linq;
 
@@ -12,7 +13,7 @@ namespace Firebase.Database
 {
     public class FirebaseOptions
     {
-        public Func<System.Threading.Tasks.Task<string>> AuthTokenAsyncFactory { get; set; }
+        public Func<Task<string>> AuthTokenAsyncFactory { get; set; }
     }
 
     public class FirebaseClient
