@@ -20,7 +20,6 @@ namespace Phone
             _mainThread = new MainThread();
             SynchronizationContext.SetSynchronizationContext(_mainThread);
             Device.PlatformServices = new PlatformServices(_mainThread);
-            Device.SetIdiom(TargetIdiom.Phone);
         }
 
         /// <summary>

@@ -52,13 +52,12 @@ namespace Phone
         public void Execute(string command)
         {
             string[] words = command.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
-            int number = 0;
             if (words.Length == 1 && words[0] == "back")
             {
                 GoBack();
             }
             else if (words.Length >= 2 && (words[0] == "tap" || words[0] == "type")
-                && int.TryParse(words[1], out number) && number >= 1 && number <= _targets.Count)
+                && int.TryParse(words[1], out int number) && number >= 1 && number <= _targets.Count)
             {
                 _targets[number - 1](words.Length == 3 ? words[2] : "");
             }
