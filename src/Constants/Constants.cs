@@ -85,8 +85,8 @@ namespace Numerology.Constants
             {7,"Gençlik Dönemi: 0-29 yaş, Erişkinlik Dönemi: 30-56 yaş, Bilgelik Dönemi: 57+ yaş"},
             {8,"Gençlik Dönemi: 0-28 yaş, Erişkinlik Dönemi: 29-55 yaş, Bilgelik Dönemi: 56+ yaş"},
             {9,"Gençlik Dönemi: 0-27 yaş,Erişkinlik Dönemi: 28-54 yaş, Bilgelik Dönemi: 55+ yaş"},
-            {11,"Gençlik Dönemi: 0-25 yaş, Erişkinlik Dönemi: 27-52 yaş, Bilgelik Dönemi: 53+ yaş"},
-            {22,"Gençlik Dönemi: 0-32 yaş, Erişkinlik Dönemi: 27-59 yaş, Bilgelik Dönemi: 60+ yaş"}
+            {11,"Gençlik Dönemi: 0-25 yaş, Erişkinlik Dönemi: 26-52 yaş, Bilgelik Dönemi: 53+ yaş"},
+            {22,"Gençlik Dönemi: 0-32 yaş, Erişkinlik Dönemi: 33-59 yaş, Bilgelik Dönemi: 60+ yaş"}
         };
         /// <summary>
         /// Peak and struggle period text keyed 1-9 only. A lookup with 11 or 22 throws

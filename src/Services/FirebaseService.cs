@@ -25,9 +25,9 @@ namespace Numerology.Services
 
         private void MakeFirebaseConnection(string fbtoken)
         {
-            // The token is captured once, and the factory returns that same token for every
-            // request.
-            firebase = new FirebaseClient(FirebaseDBURL, new FirebaseOptions { AuthTokenAsyncFactory = () => Task.FromResult(fbtoken) });
+            // The factory asks the signed-in user for a token on every request, so a token that
+            // has expired since sign-in is not sent.
+            firebase = new FirebaseClient(FirebaseDBURL, new FirebaseOptions { AuthTokenAsyncFactory = () => DependencyService.Get<IFirebaseAuthentication>().LoginWithAnonymous() });
 
             _sqliteDb = new SqliteDatabaseManager();
 

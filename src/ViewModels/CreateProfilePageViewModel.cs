@@ -372,7 +372,7 @@ namespace Numerology.ViewModels
 
                 if (hasProfileAlready)
                 {
-                    var analysisEntity = _localService.GetMyProfile(NameAnalyse.NameOfPerson);
+                    var analysisEntity = _localService.GetMyProfile(await SecureStorage.GetAsync("NAME"));
                     if (analysisEntity != null)
                     {
                         if (!_localService.DeleteProfile(analysisEntity))
@@ -387,11 +387,15 @@ namespace Numerology.ViewModels
                 if (_localService.SaveProfileToLocal(NameAnalyse))
                 {
                     await SecureStorage.SetAsync("NAME", NameAnalyse.NameOfPerson);
-                    // An empty maiden surname is not written, so a value saved earlier stays in
-                    // storage and comes back on the next load.
+                    // An empty maiden surname removes the one saved earlier, so it does not come
+                    // back on the next load.
                     if (!string.IsNullOrEmpty(KizlikSoyadi))
                     {
                         await SecureStorage.SetAsync("KIZLIKSOYADI", KizlikSoyadi);
+                    }
+                    else
+                    {
+                        SecureStorage.Remove("KIZLIKSOYADI");
                     }
                     await SecureStorage.SetAsync("DAY", DayOfBirth);
                     await SecureStorage.SetAsync("MONTH", MonthOfBirth);

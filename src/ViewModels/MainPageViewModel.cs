@@ -189,6 +189,8 @@ namespace Numerology.ViewModels
         private async void CalculateMethod()
         {
             UserDialogs.Instance.ShowLoading("Bilgileriniz İşleniyor... \n\n Lütfen Bekleyiniz.... \n\n Bu İşlem Birkaç Dk Sürebilir...");
+            // An earlier analysis stays hidden until this one has fully succeeded.
+            ShowResults = false;
 
             if (CrossMTAdmob.Current.IsInterstitialLoaded())
             {

@@ -38,6 +38,20 @@ namespace Xamarin.Essentials
             }
         }
 
+        /// <summary>
+        /// false when nothing was stored under the key.
+        /// </summary>
+        public static bool Remove(string key)
+        {
+            lock (_fileLock)
+            {
+                Dictionary<string, string> values = Read();
+                bool removed = values.Remove(key);
+                File.WriteAllText(FilePath, JsonConvert.SerializeObject(values, Formatting.Indented));
+                return removed;
+            }
+        }
+
         static Dictionary<string, string> Read()
         {
             return File.Exists(FilePath)

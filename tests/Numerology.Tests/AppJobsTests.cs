@@ -63,7 +63,9 @@ namespace Numerology.Tests
         public void ProfileShowsTodaysNumbersOnStartPageAndIsReplacedWhenMadeAgain()
         {
             using var app = new RunningApp();
-            CreateProfile(app, "Ayşe Demir", "5", "3", "1990");
+            app.Tap("Profİl Oluştur");
+            app.Type("Kızlık Soyadınız", "Yılmaz");
+            app.Calculate("Profİl Oluştur / Güncelle", "Ayşe Demir", "5", "3", "1990");
 
             int personalYear = StaticMethods.GetPersonalYear(new DateTime(1990, 3, 5));
             int personalMonth = StaticMethods.GetPersonalMonth(personalYear);
@@ -87,11 +89,18 @@ namespace Numerology.Tests
             Assert.Contains("Gün: 5", screen);
             Assert.Contains("Ay: 3", screen);
             Assert.Contains("Yıl: 1990", screen);
+            Assert.Contains("Kızlık Soyadınız: Yılmaz", screen);
 
-            app.Calculate("Profİl Oluştur / Güncelle", "Ayşe Demir", "6", "4", "1991");
+            // A new name and a cleared maiden surname replace the old profile and its surname.
+            app.Type("Kızlık Soyadınız", "");
+            app.Calculate("Profİl Oluştur / Güncelle", "Ayşe Kaya", "6", "4", "1991");
             screen = OpenFromMenu(app, "Kayıtlı Analizler");
-            Assert.Single(Regex.Matches(screen, "Ayşe Demir"));
-            Assert.Contains("Doğum Tarihi: 06/04/1991", app.Tap("Ayşe Demir"));
+            Assert.DoesNotContain("Ayşe Demir", screen);
+            Assert.Single(Regex.Matches(screen, "Ayşe Kaya"));
+            Assert.Contains("Doğum Tarihi: 06/04/1991", app.Tap("Ayşe Kaya"));
+            app.Back();
+            app.Back();
+            Assert.Contains("Kızlık Soyadınız: \n", OpenFromMenu(app, "Profilimi Düzenle"));
         }
 
         [Fact]

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Numerology.Constants;
 using Numerology.Model;
 using Xunit;
@@ -60,6 +62,18 @@ namespace Numerology.Tests
         public void LifeGoalIsTheDigitSumOfTheDateDownToOneDigit(int day, int month, int year, int expected)
         {
             Assert.Equal(expected, StaticMethods.GetNumOfLifeGoal(new DateTime(year, month, day)));
+        }
+
+        [Fact]
+        public void EachLifeCycleStartsTheYearAfterTheOneBeforeEnds()
+        {
+            foreach (int lifeGoal in Constants.Constants.LifeCycles.Keys)
+            {
+                // "0-A yaş, B-C yaş, D+ yaş": B is A + 1 and D is C + 1.
+                int[] ages = Regex.Matches(StaticMethods.GetLifeCycle(lifeGoal), @"\d+").Select(m => int.Parse(m.Value)).ToArray();
+                Assert.Equal(ages[1] + 1, ages[2]);
+                Assert.Equal(ages[3] + 1, ages[4]);
+            }
         }
 
         [Fact]
