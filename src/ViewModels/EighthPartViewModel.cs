@@ -6,6 +6,7 @@ using Prism.Commands;
 using Prism.Navigation;
 using System;
 using System.Timers;
+using Xamarin.Forms;
 
 namespace Numerology.ViewModels
 {
@@ -72,13 +73,16 @@ namespace Numerology.ViewModels
 
         private void Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            // Unsubscribing lets the fallback act only once, though the timer keeps running.
+            // Unsubscribing lets the fallback act only once, though the timer runs until Destroy.
             timer.Elapsed -= Timer_Elapsed;
-            if (!IsPageVisible)
+            Device.BeginInvokeOnMainThread(() =>
             {
-                UserDialogs.Instance.HideLoading();
-                IsPageVisible = true;
-            }
+                if (!IsPageVisible)
+                {
+                    UserDialogs.Instance.HideLoading();
+                    IsPageVisible = true;
+                }
+            });
         }
 
         /// <summary>
@@ -98,6 +102,17 @@ namespace Numerology.ViewModels
                 UserDialogs.Instance.HideLoading();
             }
             CrossMTAdmob.Current.ShowInterstitial();
+        }
+
+        /// <summary>
+        /// The page is gone: the fallback timer stops, and handlers still on the shared
+        /// CrossMTAdmob instance, because no ad closed, are detached.
+        /// </summary>
+        public override void Destroy()
+        {
+            timer.Dispose();
+            CrossMTAdmob.Current.OnInterstitialLoaded -= Current_OnInterstitialLoaded;
+            CrossMTAdmob.Current.OnInterstitialClosed -= Current_OnInterstitialClosed;
         }
         #endregion
     }

@@ -53,18 +53,22 @@ namespace Numerology.ViewModels
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread, not the UI thread.
+        /// Runs on a thread-pool thread, not the UI thread, so the reveal is posted to the UI
+        /// thread.
         /// </summary>
         private void Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
             // Detached after the first tick so the content is revealed only once, even though the
-            // timer stays enabled.
+            // timer stays enabled until Destroy.
             timer.Elapsed -= Timer_Elapsed;
-            if (!IsPageVisible)
+            Device.BeginInvokeOnMainThread(() =>
             {
-                UserDialogs.Instance.HideLoading();
-                IsPageVisible = true;
-            }
+                if (!IsPageVisible)
+                {
+                    UserDialogs.Instance.HideLoading();
+                    IsPageVisible = true;
+                }
+            });
         }
 
         private void Current_OnInterstitialClosed(object sender, EventArgs e)
@@ -87,6 +91,17 @@ namespace Numerology.ViewModels
                 UserDialogs.Instance.HideLoading();
             }
             CrossMTAdmob.Current.ShowInterstitial();
+        }
+
+        /// <summary>
+        /// The page is gone: the fallback timer stops, and handlers still on the shared
+        /// CrossMTAdmob instance, because no ad closed, are detached.
+        /// </summary>
+        public override void Destroy()
+        {
+            timer.Dispose();
+            CrossMTAdmob.Current.OnInterstitialLoaded -= Current_OnInterstitialLoaded;
+            CrossMTAdmob.Current.OnInterstitialClosed -= Current_OnInterstitialClosed;
         }
     }
 }

@@ -36,17 +36,20 @@ namespace Numerology.ViewModels
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread; the handler is removed first so the reveal happens at most
-        /// once.
+        /// Runs on a thread-pool thread, so the reveal is posted to the main thread; the handler is
+        /// removed first so the reveal happens at most once.
         /// </summary>
         private void Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
             timer.Elapsed -= Timer_Elapsed;
-            if (!IsPageVisible)
+            Device.BeginInvokeOnMainThread(() =>
             {
-                UserDialogs.Instance.HideLoading();
-                IsPageVisible = true;
-            }
+                if (!IsPageVisible)
+                {
+                    UserDialogs.Instance.HideLoading();
+                    IsPageVisible = true;
+                }
+            });
         }
 
         public override void Initialize(INavigationParameters parameters)
@@ -87,6 +90,17 @@ namespace Numerology.ViewModels
                 UserDialogs.Instance.HideLoading();
             }
             CrossMTAdmob.Current.ShowInterstitial();
+        }
+
+        /// <summary>
+        /// The page is gone: the fallback timer stops, and handlers still on the shared
+        /// CrossMTAdmob instance, because no ad closed, are detached.
+        /// </summary>
+        public override void Destroy()
+        {
+            timer.Dispose();
+            CrossMTAdmob.Current.OnInterstitialLoaded -= Current_OnInterstitialLoaded;
+            CrossMTAdmob.Current.OnInterstitialClosed -= Current_OnInterstitialClosed;
         }
     }
 }

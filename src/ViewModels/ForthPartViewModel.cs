@@ -38,7 +38,7 @@ namespace Numerology.ViewModels
             CrossMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
             CrossMTAdmob.Current.OnInterstitialLoaded += Current_OnInterstitialLoaded;
             // The handlers stay attached to the shared CrossMTAdmob instance until the ad is
-            // closed.
+            // closed or the page is destroyed.
             CrossMTAdmob.Current.OnInterstitialClosed += Current_OnInterstitialClosed;
         }
 
@@ -51,16 +51,20 @@ namespace Numerology.ViewModels
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread; unsubscribing first makes the reveal happen only once.
+        /// Runs on a thread-pool thread and posts the reveal to the main thread; unsubscribing
+        /// first makes the reveal happen only once.
         /// </summary>
         private void Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
             timer.Elapsed -= Timer_Elapsed;
-            if (!IsPageVisible)
+            Device.BeginInvokeOnMainThread(() =>
             {
-                UserDialogs.Instance.HideLoading();
-                IsPageVisible = true;
-            }
+                if (!IsPageVisible)
+                {
+                    UserDialogs.Instance.HideLoading();
+                    IsPageVisible = true;
+                }
+            });
         }
 
         /// <summary>
@@ -83,6 +87,17 @@ namespace Numerology.ViewModels
                 UserDialogs.Instance.HideLoading();
             }
             CrossMTAdmob.Current.ShowInterstitial();
+        }
+
+        /// <summary>
+        /// The page is gone: the fallback timer stops, and handlers still on the shared
+        /// CrossMTAdmob instance, because no ad closed, are detached.
+        /// </summary>
+        public override void Destroy()
+        {
+            timer.Dispose();
+            CrossMTAdmob.Current.OnInterstitialLoaded -= Current_OnInterstitialLoaded;
+            CrossMTAdmob.Current.OnInterstitialClosed -= Current_OnInterstitialClosed;
         }
     }
 }

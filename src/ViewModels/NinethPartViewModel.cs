@@ -5,6 +5,7 @@ using Numerology.Services;
 using Prism.Navigation;
 using System;
 using System.Timers;
+using Xamarin.Forms;
 
 namespace Numerology.ViewModels
 {
@@ -55,8 +56,8 @@ namespace Numerology.ViewModels
             timer.Enabled = true;
             UserDialogs.Instance.ShowLoading("Yükleniyor...");
 
-            // The ad events are attached to the shared CrossMTAdmob instance and are detached only
-            // when the ad closes, so if the ad never closes they stay attached.
+            // The ad events are attached to the shared CrossMTAdmob instance and are detached when
+            // the ad closes, or in Destroy if it never closes.
             CrossMTAdmob.Current.LoadInterstitial("ca-app-pub-XXXXXXXXXXXXXXXX/YYYYYYYYYY");
             CrossMTAdmob.Current.OnInterstitialLoaded += Current_OnInterstitialLoaded;
             CrossMTAdmob.Current.OnInterstitialClosed += Current_OnInterstitialClosed;
@@ -79,15 +80,18 @@ namespace Numerology.ViewModels
         private void Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
             // Unsubscribing makes the handler act once, even though the timer itself keeps
-            // running.
+            // running until Destroy.
             timer.Elapsed -= Timer_Elapsed;
 
-            // Runs on a timer thread, not the UI thread.
-            if (!IsPageVisible)
+            // Runs on a timer thread, not the UI thread, so the reveal is posted to the UI thread.
+            Device.BeginInvokeOnMainThread(() =>
             {
-                UserDialogs.Instance.HideLoading();
-                IsPageVisible = true;
-            }
+                if (!IsPageVisible)
+                {
+                    UserDialogs.Instance.HideLoading();
+                    IsPageVisible = true;
+                }
+            });
         }
 
         private void Current_OnInterstitialClosed(object sender, EventArgs e)
@@ -106,6 +110,17 @@ namespace Numerology.ViewModels
                 UserDialogs.Instance.HideLoading();
             }
             CrossMTAdmob.Current.ShowInterstitial();
+        }
+
+        /// <summary>
+        /// The page is gone: the fallback timer stops, and handlers still on the shared
+        /// CrossMTAdmob instance, because no ad closed, are detached.
+        /// </summary>
+        public override void Destroy()
+        {
+            timer.Dispose();
+            CrossMTAdmob.Current.OnInterstitialLoaded -= Current_OnInterstitialLoaded;
+            CrossMTAdmob.Current.OnInterstitialClosed -= Current_OnInterstitialClosed;
         }
     }
 }

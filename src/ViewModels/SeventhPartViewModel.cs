@@ -4,6 +4,7 @@ using Numerology.Services;
 using Prism.Navigation;
 using System;
 using System.Timers;
+using Xamarin.Forms;
 
 namespace Numerology.ViewModels
 {
@@ -74,13 +75,16 @@ namespace Numerology.ViewModels
         private void Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
             // Detaching stops this handler from running again on later ticks; the timer itself
-            // stays enabled.
+            // stays enabled until Destroy.
             timer.Elapsed -= Timer_Elapsed;
-            if (!IsPageVisible)
+            Device.BeginInvokeOnMainThread(() =>
             {
-                UserDialogs.Instance.HideLoading();
-                IsPageVisible = true;
-            }
+                if (!IsPageVisible)
+                {
+                    UserDialogs.Instance.HideLoading();
+                    IsPageVisible = true;
+                }
+            });
         }
 
         private void Current_OnInterstitialClosed(object sender, EventArgs e)
@@ -99,6 +103,17 @@ namespace Numerology.ViewModels
                 UserDialogs.Instance.HideLoading();
             }
             CrossMTAdmob.Current.ShowInterstitial();
+        }
+
+        /// <summary>
+        /// The page is gone: the fallback timer stops, and handlers still on the shared
+        /// CrossMTAdmob instance, because no ad closed, are detached.
+        /// </summary>
+        public override void Destroy()
+        {
+            timer.Dispose();
+            CrossMTAdmob.Current.OnInterstitialLoaded -= Current_OnInterstitialLoaded;
+            CrossMTAdmob.Current.OnInterstitialClosed -= Current_OnInterstitialClosed;
         }
     }
 }

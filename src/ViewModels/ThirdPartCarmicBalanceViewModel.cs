@@ -22,7 +22,7 @@ namespace Numerology.ViewModels
         public ThirdPartCarmicBalanceViewModel(INavigationService navigationService, IFirebaseService firebaseService) : base(navigationService, firebaseService)
         {
             // If the ad never loads, this timer reveals the page after 15000 ms. The timer keeps
-            // running, but its handler detaches itself on the first tick.
+            // running until Destroy, but its handler detaches itself on the first tick.
             timer = new Timer
             {
                 Interval = 15000,
@@ -69,16 +69,20 @@ namespace Numerology.ViewModels
         }
 
         /// <summary>
-        /// System.Timers raises Elapsed on a thread-pool thread, not the UI thread.
+        /// System.Timers raises Elapsed on a thread-pool thread, not the UI thread, so the reveal
+        /// is posted to the UI thread.
         /// </summary>
         private void Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
             timer.Elapsed -= Timer_Elapsed;
-            if (!IsPageVisible)
+            Device.BeginInvokeOnMainThread(() =>
             {
-                UserDialogs.Instance.HideLoading();
-                IsPageVisible = true;
-            }
+                if (!IsPageVisible)
+                {
+                    UserDialogs.Instance.HideLoading();
+                    IsPageVisible = true;
+                }
+            });
         }
 
         private void Current_OnInterstitialClosed(object sender, EventArgs e)
@@ -98,6 +102,17 @@ namespace Numerology.ViewModels
                 UserDialogs.Instance.HideLoading();
 
             CrossMTAdmob.Current.ShowInterstitial();
+        }
+
+        /// <summary>
+        /// The page is gone: the fallback timer stops, and handlers still on the shared
+        /// CrossMTAdmob instance, because no ad closed, are detached.
+        /// </summary>
+        public override void Destroy()
+        {
+            timer.Dispose();
+            CrossMTAdmob.Current.OnInterstitialLoaded -= Current_OnInterstitialLoaded;
+            CrossMTAdmob.Current.OnInterstitialClosed -= Current_OnInterstitialClosed;
         }
     }
 }

@@ -63,16 +63,19 @@ namespace Numerology.ViewModels
 
         /// <summary>
         /// Runs on a thread-pool thread, because System.Timers has no synchronizing object set
-        /// here.
+        /// here, so the reveal is posted to the main thread.
         /// </summary>
         private void Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
             timer.Elapsed -= Timer_Elapsed;
-            if (!IsPageVisible)
+            Device.BeginInvokeOnMainThread(() =>
             {
-                UserDialogs.Instance.HideLoading();
-                IsPageVisible = true;
-            }
+                if (!IsPageVisible)
+                {
+                    UserDialogs.Instance.HideLoading();
+                    IsPageVisible = true;
+                }
+            });
         }
 
         private void LoadData()
@@ -116,6 +119,17 @@ namespace Numerology.ViewModels
                 UserDialogs.Instance.HideLoading();
 
             CrossMTAdmob.Current.ShowInterstitial();
+        }
+
+        /// <summary>
+        /// The page is gone: the fallback timer stops, and handlers still on the shared
+        /// CrossMTAdmob instance, because no ad closed, are detached.
+        /// </summary>
+        public override void Destroy()
+        {
+            timer.Dispose();
+            CrossMTAdmob.Current.OnInterstitialLoaded -= Current_OnInterstitialLoaded;
+            CrossMTAdmob.Current.OnInterstitialClosed -= Current_OnInterstitialClosed;
         }
     }
 

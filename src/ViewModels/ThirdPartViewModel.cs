@@ -8,6 +8,7 @@ using Numerology.Services;
 using Prism.Navigation;
 using SkiaSharp;
 using Xamarin.Essentials;
+using Xamarin.Forms;
 using Timer = System.Timers.Timer;
 
 namespace Numerology.ViewModels
@@ -40,7 +41,7 @@ namespace Numerology.ViewModels
             // The dialog stays up until the ad loads or the timer fires.
             UserDialogs.Instance.ShowLoading("Yükleniyor...");
             CrossMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            // Both handlers are removed again in Current_OnInterstitialClosed.
+            // Both handlers are removed again in Current_OnInterstitialClosed, or in Destroy.
             CrossMTAdmob.Current.OnInterstitialLoaded += Current_OnInterstitialLoaded;
             CrossMTAdmob.Current.OnInterstitialClosed += Current_OnInterstitialClosed;
         }
@@ -105,12 +106,15 @@ namespace Numerology.ViewModels
             // Unsubscribing makes this fallback run at most once.
             timer.Elapsed -= Timer_Elapsed;
             // If the ad already closed, the chart has already been built.
-            if (!IsPageVisible)
+            Device.BeginInvokeOnMainThread(() =>
             {
-                UserDialogs.Instance.HideLoading();
-                IsPageVisible = true;
-                LoadGraph();
-            }
+                if (!IsPageVisible)
+                {
+                    UserDialogs.Instance.HideLoading();
+                    IsPageVisible = true;
+                    LoadGraph();
+                }
+            });
         }
 
         /// <summary>
@@ -209,6 +213,17 @@ namespace Numerology.ViewModels
 
             // The ad is shown as soon as it loads, even after the fallback has shown the chart.
             CrossMTAdmob.Current.ShowInterstitial();
+        }
+
+        /// <summary>
+        /// The page is gone: the fallback timer stops, and handlers still on the shared
+        /// CrossMTAdmob instance, because no ad closed, are detached.
+        /// </summary>
+        public override void Destroy()
+        {
+            timer.Dispose();
+            CrossMTAdmob.Current.OnInterstitialLoaded -= Current_OnInterstitialLoaded;
+            CrossMTAdmob.Current.OnInterstitialClosed -= Current_OnInterstitialClosed;
         }
 
         private void LoadGraph()
