@@ -22,7 +22,7 @@ namespace Xamarin.Essentials
         {
             lock (_fileLock)
             {
-                Read().TryGetValue(key, out string value);
+                Read(FilePath).TryGetValue(key, out string value);
                 return Task.FromResult(value);
             }
         }
@@ -31,9 +31,10 @@ namespace Xamarin.Essentials
         {
             lock (_fileLock)
             {
-                Dictionary<string, string> values = Read();
+                string path = FilePath;
+                Dictionary<string, string> values = Read(path);
                 values[key] = value;
-                File.WriteAllText(FilePath, JsonConvert.SerializeObject(values, Formatting.Indented));
+                File.WriteAllText(path, JsonConvert.SerializeObject(values, Formatting.Indented));
                 return Task.CompletedTask;
             }
         }
@@ -45,17 +46,22 @@ namespace Xamarin.Essentials
         {
             lock (_fileLock)
             {
-                Dictionary<string, string> values = Read();
+                string path = FilePath;
+                Dictionary<string, string> values = Read(path);
                 bool removed = values.Remove(key);
-                File.WriteAllText(FilePath, JsonConvert.SerializeObject(values, Formatting.Indented));
+                File.WriteAllText(path, JsonConvert.SerializeObject(values, Formatting.Indented));
                 return removed;
             }
         }
 
-        static Dictionary<string, string> Read()
+        /// <summary>
+        /// Each call reads and writes one path, so a write from another thread stays in the
+        /// folder it started in when the LocalApplicationData folder changes meanwhile.
+        /// </summary>
+        static Dictionary<string, string> Read(string path)
         {
-            return File.Exists(FilePath)
-                ? JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(FilePath))
+            return File.Exists(path)
+                ? JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(path))
                 : new Dictionary<string, string>();
         }
     }
