@@ -23,7 +23,7 @@ namespace Numerology.Services
         public FirebaseClient firebase;
         SqliteDatabaseManager _sqliteDb;
 
-        private void MakeFirebaseConnection(string fbtoken)
+        private void MakeFirebaseConnection()
         {
             // The factory asks the signed-in user for a token on every request, so a token that
             // has expired since sign-in is not sent.
@@ -72,7 +72,7 @@ namespace Numerology.Services
                     if (!string.IsNullOrEmpty(fbToken))
                     {
                         await SecureStorage.SetAsync("LOGINTYPE", "Anonymous");
-                        MakeFirebaseConnection(fbToken);
+                        MakeFirebaseConnection();
                     }
                     else
                     {

@@ -122,8 +122,8 @@ namespace Numerology.ViewModels
         }
 
         /// <summary>
-        /// The page is gone: the fallback timer stops, and handlers still on the shared
-        /// CrossMTAdmob instance, because no ad closed, are detached.
+        /// The page is gone: the fallback timer stops, and the ad handlers leave the shared
+        /// CrossMTAdmob instance even when no ad closed.
         /// </summary>
         public override void Destroy()
         {

@@ -39,24 +39,20 @@ namespace Xamarin.Essentials
             }
         }
 
-        /// <summary>
-        /// false when nothing was stored under the key.
-        /// </summary>
-        public static bool Remove(string key)
+        public static void Remove(string key)
         {
             lock (_fileLock)
             {
                 string path = FilePath;
                 Dictionary<string, string> values = Read(path);
-                bool removed = values.Remove(key);
+                values.Remove(key);
                 File.WriteAllText(path, JsonConvert.SerializeObject(values, Formatting.Indented));
-                return removed;
             }
         }
 
         /// <summary>
-        /// Each call reads and writes one path, so a write from another thread stays in the
-        /// folder it started in when the LocalApplicationData folder changes meanwhile.
+        /// Callers take the path once, so a write from another thread stays in the folder it
+        /// started in when the LocalApplicationData folder changes meanwhile.
         /// </summary>
         static Dictionary<string, string> Read(string path)
         {
