@@ -27,7 +27,7 @@ namespace Numerology.ViewModels
         public EighthPartViewModel(INavigationService navigationService, IFirebaseService firebaseService) : base(navigationService: navigationService, firebaseService: firebaseService)
         {
             timer = new Timer();
-            timer.Interval = 15000;
+            timer.Interval = Constants.Constants.TIME_INTERVAL;
             timer.Elapsed += Timer_Elapsed;
             timer.Enabled = true;
 

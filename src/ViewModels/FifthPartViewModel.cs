@@ -32,7 +32,7 @@ namespace Numerology.ViewModels
             {
                 timer = new System.Timers.Timer();
                 // 15000 ms = 15 seconds, the longest the user waits if no ad loads or closes.
-                timer.Interval = 15000;//15 Saniye
+                timer.Interval = Constants.Constants.TIME_INTERVAL;//15 Saniye
                 timer.Elapsed += Timer_Elapsed;
                 timer.Enabled = true;
 

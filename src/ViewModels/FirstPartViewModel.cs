@@ -30,7 +30,7 @@ namespace Numerology.ViewModels
             // The 15-second fallback starts at construction, so the time before Initialize runs
             // counts toward it.
             timer = new System.Timers.Timer();
-            timer.Interval = 15000;//15 Saniye
+            timer.Interval = Constants.Constants.TIME_INTERVAL;//15 Saniye
             timer.Elapsed += Timer_Elapsed;
             timer.Enabled = true;
         }

@@ -29,7 +29,7 @@ namespace Numerology.ViewModels
         {
             timer = new System.Timers.Timer();
             // 15000 ms = 15 seconds, after which the content is revealed even if no ad has closed.
-            timer.Interval = 15000;//15 Saniye
+            timer.Interval = Constants.Constants.TIME_INTERVAL;//15 Saniye
             timer.Elapsed += Timer_Elapsed;
             timer.Enabled = true;
 

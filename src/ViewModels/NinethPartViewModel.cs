@@ -51,7 +51,7 @@ namespace Numerology.ViewModels
             timer = new System.Timers.Timer();
 
             // 15 seconds is the fallback, so a slow or failed ad load cannot keep the page hidden.
-            timer.Interval = 15000;
+            timer.Interval = Constants.Constants.TIME_INTERVAL;
             timer.Elapsed += Timer_Elapsed;
             timer.Enabled = true;
             UserDialogs.Instance.ShowLoading("Yükleniyor...");

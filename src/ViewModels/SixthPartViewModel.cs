@@ -27,7 +27,7 @@ namespace Numerology.ViewModels
             timer = new Timer();
             // 15000 ms is the upper bound on how long the loading message can block the page if no
             // ad loads or closes.
-            timer.Interval = 15000;
+            timer.Interval = Constants.Constants.TIME_INTERVAL;
             timer.Elapsed += Timer_Elapsed;
             timer.Enabled = true;
 

@@ -25,7 +25,7 @@ namespace Numerology.ViewModels
             // running until Destroy, but its handler detaches itself on the first tick.
             timer = new Timer
             {
-                Interval = 15000,
+                Interval = Constants.Constants.TIME_INTERVAL,
                 Enabled = true
             };
             timer.Elapsed += Timer_Elapsed;

@@ -27,7 +27,7 @@ namespace Numerology.ViewModels
             // runs once because it unsubscribes itself.
             timer = new Timer
             {
-                Interval = 15000,
+                Interval = Constants.Constants.TIME_INTERVAL,
                 Enabled = true
             };
             timer.Elapsed += Timer_Elapsed;

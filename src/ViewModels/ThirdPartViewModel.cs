@@ -35,7 +35,7 @@ namespace Numerology.ViewModels
             // A 15-second fallback so the loading dialog does not stay up when no ad loads or
             // closes.
             timer = new Timer();
-            timer.Interval = 15000;
+            timer.Interval = Constants.Constants.TIME_INTERVAL;
             timer.Elapsed += Timer_Elapsed;
             timer.Enabled = true;
             // The dialog stays up until the ad loads or the timer fires.
