@@ -719,18 +719,13 @@ namespace Numerology.Model
                 RaisePropertyChanged("YouthCycleTitle");
             }
         }
-        /// <summary>
-        /// The backing field name differs from the property. Storage and notification both go by
-        /// YouthPeriodEffectExplanation, so renaming the field alone changes neither the column nor
-        /// the binding.
-        /// </summary>
-        private string _youthFightNumberExplanation;
+        private string _youthPeriodEffectExplanation;
         public string YouthPeriodEffectExplanation
         {
-            get { return _youthFightNumberExplanation; }
+            get { return _youthPeriodEffectExplanation; }
             set
             {
-                _youthFightNumberExplanation = value;
+                _youthPeriodEffectExplanation = value;
                 RaisePropertyChanged("YouthPeriodEffectExplanation");
             }
         }
@@ -754,17 +749,13 @@ namespace Numerology.Model
                 RaisePropertyChanged("AdultCycleTitle");
             }
         }
-        /// <summary>
-        /// As with the youth period, the column and the bindings use AdultPeriodEffectExplanation,
-        /// not the field name.
-        /// </summary>
-        private string _adultFightNumberExplanation;
+        private string _adultPeriodEffectExplanation;
         public string AdultPeriodEffectExplanation
         {
-            get { return _adultFightNumberExplanation; }
+            get { return _adultPeriodEffectExplanation; }
             set
             {
-                _adultFightNumberExplanation = value;
+                _adultPeriodEffectExplanation = value;
                 RaisePropertyChanged("AdultPeriodEffectExplanation");
             }
         }

@@ -21,9 +21,9 @@ namespace Numerology.ViewModels
         /// Runs from a bound command, so the task is not awaited; a null or malformed link makes
         /// the Uri constructor throw here with no caller to catch it.
         /// </summary>
-        private async void OpenWebPage(string obj)
+        private async void OpenWebPage(string url)
         {
-            await Browser.OpenAsync(new Uri(obj));
+            await Browser.OpenAsync(new Uri(url));
         }
         public string AppVersion
         {

@@ -56,10 +56,10 @@ namespace Numerology.ViewModels
             {
                 NameAnalyse = parameters.GetValue<AnalysisModel>("Analysis");
 
-                var appName = await SecureStorage.GetAsync("NAME");
-                if (appName != null)
+                var myName = await SecureStorage.GetAsync("NAME");
+                if (myName != null)
                 {
-                    var model = _localService.GetMyProfile(appName);
+                    var model = _localService.GetMyProfile(myName);
                     if (model != null && model.AnalysisID != NameAnalyse.AnalysisID)
                     {
                         // Requires a "HasDelete" string parameter; if it is missing or not
@@ -71,15 +71,15 @@ namespace Numerology.ViewModels
         }
 
         /// <summary>
-        /// obj is the target page name; every detail page receives the same analysis.
+        /// Every detail page receives the same analysis.
         /// </summary>
-        private async void OpenPagesMethod(string obj)
+        private async void OpenPagesMethod(string pageName)
         {
             NavigationParameters parameters = new NavigationParameters
             {
                 { "Analysis", NameAnalyse }
             };
-            await this.NavigationService.NavigateAsync(obj, parameters);
+            await this.NavigationService.NavigateAsync(pageName, parameters);
         }
 
         public bool HasDeleteButton

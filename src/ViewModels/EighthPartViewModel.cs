@@ -65,9 +65,9 @@ namespace Numerology.ViewModels
 
                 // PeakFightCycles must hold at least four comma-separated parts; this page shows
                 // only the third and fourth.
-                var manager = NameAnalyse.PeakFightCycles.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                ThirdPeakFightCycle = manager[2];
-                ForthPeakFightCycle = manager[3];
+                var arrayPeakCycle = NameAnalyse.PeakFightCycles.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                ThirdPeakFightCycle = arrayPeakCycle[2];
+                ForthPeakFightCycle = arrayPeakCycle[3];
             }
         }
 

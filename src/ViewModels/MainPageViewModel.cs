@@ -205,11 +205,11 @@ namespace Numerology.ViewModels
                 // match the keys in the remote tables.
                 NameAnalyse.FirstLetterExplanation = await FirebaseService.GetMeans(NameAnalyse.FirstLetterNumber, Constants.Constants.LettersMeans);
 
-                Dictionary<EffectOfLetter, int> letterEffectGap = StaticMethods.GetEffectsOfLetters(NameAnalyse.NameOfPerson);
+                Dictionary<EffectOfLetter, int> effectsOfLetters = StaticMethods.GetEffectsOfLetters(NameAnalyse.NameOfPerson);
 
-                NameAnalyse.NumOfOddOnes = letterEffectGap[EffectOfLetter.Odd];
-                NameAnalyse.NumOfMultipleOnes = letterEffectGap[EffectOfLetter.Multiple];
-                NameAnalyse.NumOfAllOnes = letterEffectGap[EffectOfLetter.All];
+                NameAnalyse.NumOfOddOnes = effectsOfLetters[EffectOfLetter.Odd];
+                NameAnalyse.NumOfMultipleOnes = effectsOfLetters[EffectOfLetter.Multiple];
+                NameAnalyse.NumOfAllOnes = effectsOfLetters[EffectOfLetter.All];
 
                 // Can return more than one key when counts tie; their explanations are joined,
                 // each preceded by a blank line.

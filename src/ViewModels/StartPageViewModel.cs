@@ -40,9 +40,9 @@ namespace Numerology.ViewModels
             });
         }
 
-        private async void OpenPagesMethod(string obj)
+        private async void OpenPagesMethod(string pageName)
         {
-            await NavigationService.NavigateAsync(obj);
+            await NavigationService.NavigateAsync(pageName);
         }
 
         private SpecialTimesModel _specialTimes;

@@ -55,34 +55,34 @@ namespace Numerology.ViewModels
                 
 
                 // Expects comma-separated "key-value" pairs, e.g. "1-3, 2-0, 9-2" gives {1:3, 2:0,
-                // 9:2}. A non-number throws in int.Parse, a pair without '-' throws on x[1], and a
+                // 9:2}. A non-number throws in int.Parse, a pair without '-' throws on keyAndValue[1], and a
                 // repeated key throws in Add.
                 var values = NameAnalyse.ChakraValues.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                foreach (var i in values)
+                foreach (var pair in values)
                 {
-                    var x = i.Trim().Split(new[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
-                    this.ChakraValues.Add(int.Parse(x[0].Trim()), int.Parse(x[1].Trim()));
+                    var keyAndValue = pair.Trim().Split(new[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+                    this.ChakraValues.Add(int.Parse(keyAndValue[0].Trim()), int.Parse(keyAndValue[1].Trim()));
                 }
 
                 // Chakras 2, 4 and 6 go to the family text, and 1, 3, 5, 7 and 8 to the business
                 // text. Chakra 9 goes to neither. Each value adds that many X's, e.g. 2→3 and 4→1
                 // give "XXXX". Zero or negative adds nothing.
-                foreach (var i in ChakraValues)
+                foreach (var chakra in ChakraValues)
                 {
-                    if (i.Key == 2 || i.Key == 4 || i.Key == 6)
+                    if (chakra.Key == 2 || chakra.Key == 4 || chakra.Key == 6)
                     {
                         string str = "";
-                        for (int a = 0; a < i.Value; a++)
+                        for (int a = 0; a < chakra.Value; a++)
                         {
                             str += "X";
                         }
 
                         FamilyChakras += str;
                     }
-                    else if (i.Key != 9)
+                    else if (chakra.Key != 9)
                     {
                         string str = "";
-                        for (int a = 0; a < i.Value; a++)
+                        for (int a = 0; a < chakra.Value; a++)
                         {
                             str += "X";
                         }
