@@ -28,13 +28,12 @@ namespace Numerology.Constants
                 {
                     if (Year <= DateTime.Now.Year)
                     {
-                        Dictionary<string, int> dict = new Dictionary<string, int>()
+                        return new Dictionary<string, int>()
                      {
                         {"Day",Day},
                         {"Month",Month},
                         {"Year",Year}
                      };
-                        return dict;
                     }
 
                 }
@@ -340,62 +339,41 @@ namespace Numerology.Constants
         /// </summary>
         public static int GetFirstPeakNumber(DateTime birthDate)
         {
-            var day = birthDate.Day;
-
-            var firstPeakNumber = GetSpecialNumberFromNumber(GetSpecialNumberFromNumber(birthDate.Month, true) + GetSpecialNumberFromNumber(day, true));
-            return firstPeakNumber;
+            return GetSpecialNumberFromNumber(GetSpecialNumberFromNumber(birthDate.Month, true) + GetSpecialNumberFromNumber(birthDate.Day, true));
         }
         public static int GetSecondPeakNumber(DateTime birthDate)
         {
-            var year = birthDate.Year;
-
-            var secondPeakNumber = GetSpecialNumberFromNumber(GetSpecialNumberFromNumber(birthDate.Day, true) + GetSpecialNumberFromNumber(year, true));
-            return secondPeakNumber;
+            return GetSpecialNumberFromNumber(GetSpecialNumberFromNumber(birthDate.Day, true) + GetSpecialNumberFromNumber(birthDate.Year, true));
         }
         /// <summary>
         /// Sum of the first two peaks, reduced while keeping 11 and 22.
         /// </summary>
         public static int GetThirdPeakNumber(int firstPeak, int secondPeak)
         {
-            var thirdPeakNumber = GetSpecialNumberFromNumber(firstPeak + secondPeak);
-            return thirdPeakNumber;
+            return GetSpecialNumberFromNumber(firstPeak + secondPeak);
         }
         public static int GetForthPeakNumber(DateTime birthDate)
         {
-            var year = birthDate.Year;
-
-            var forthPeakNumber = GetSpecialNumberFromNumber(GetSpecialNumberFromNumber(birthDate.Month, true) + GetSpecialNumberFromNumber(year, true));
-            return forthPeakNumber;
+            return GetSpecialNumberFromNumber(GetSpecialNumberFromNumber(birthDate.Month, true) + GetSpecialNumberFromNumber(birthDate.Year, true));
         }
         /// <summary>
         /// Struggle numbers are absolute differences of single digits, so they always lie in 0-8.
         /// </summary>
         public static int GetFirstFightNumber(DateTime birthDate)
         {
-            var day = birthDate.Day;
-            var firstFightNumber = Math.Abs( GetSpecialNumberFromNumber(birthDate.Month, true) - GetSpecialNumberFromNumber(day, true));
-            return firstFightNumber;
+            return Math.Abs(GetSpecialNumberFromNumber(birthDate.Month, true) - GetSpecialNumberFromNumber(birthDate.Day, true));
         }
         public static int GetSecondFightNumber(DateTime birthDate)
         {
-            var day = birthDate.Day;
-            var year = birthDate.Year;
-
-            var secondFightNumber = Math.Abs(GetSpecialNumberFromNumber(day, true) - GetSpecialNumberFromNumber(year, true));
-            return secondFightNumber;
+            return Math.Abs(GetSpecialNumberFromNumber(birthDate.Day, true) - GetSpecialNumberFromNumber(birthDate.Year, true));
         }
         public static int GetThirdFightNumber(int firstFight,int secondFight)
         {
-            var thirdFightNumber = Math.Abs(firstFight - secondFight);
-            return thirdFightNumber;
+            return Math.Abs(firstFight - secondFight);
         }
         public static int GetForthFightNumber(DateTime birthDate)
         {
-            var month = birthDate.Month;
-            var year = birthDate.Year;
-
-            var forthFightNumber = Math.Abs(GetSpecialNumberFromNumber(month, true) - GetSpecialNumberFromNumber(year, true));
-            return forthFightNumber;
+            return Math.Abs(GetSpecialNumberFromNumber(birthDate.Month, true) - GetSpecialNumberFromNumber(birthDate.Year, true));
         }
         /// <summary>
         /// Returns five comma-separated single digits: day, month and year reduced, then their
@@ -428,18 +406,15 @@ namespace Numerology.Constants
         /// </summary>
         public static int GetYouthPeriodEffects(DateTime birthDate)
         {
-            var month = birthDate.Month;
-            return GetSpecialNumberFromNumber(month);
+            return GetSpecialNumberFromNumber(birthDate.Month);
         }
         public static int GetAdultPeriodEffects(DateTime birthDate)
         {
-            var day = birthDate.Day;
-            return GetSpecialNumberFromNumber(day);
+            return GetSpecialNumberFromNumber(birthDate.Day);
         }
         public static int GetOldAgePeriodEffects(DateTime birthDate)
         {
-            var year = birthDate.Year;
-            return GetSpecialNumberFromNumber(year);
+            return GetSpecialNumberFromNumber(birthDate.Year);
         }
         public static int GetUniversalYear()
         {
@@ -479,30 +454,26 @@ namespace Numerology.Constants
         /// </summary>
         public static int GetPersonalMonth(int personalYear)
         {
-            int personalMonth;
             int personalMonthNumber = 0;
             string numString = DateTime.Now.Month.ToString() + personalYear.ToString();
             foreach (var item in numString)
             {
                 personalMonthNumber += int.Parse(item.ToString());
             }
-            personalMonth = GetSpecialNumberFromNumber(personalMonthNumber,true);
-            return personalMonth;
+            return GetSpecialNumberFromNumber(personalMonthNumber,true);
         }
         /// <summary>
         /// Sums the digits of the personal month and today's day, then reduces to one digit.
         /// </summary>
         public static int GetPersonalDay(int personalMonth)
         {
-            int personalDay;
             int personalDayNumber = 0;
             string numString = personalMonth.ToString() + DateTime.Now.Day.ToString();
             foreach (var item in numString)
             {
                 personalDayNumber += int.Parse(item.ToString());
             }
-            personalDay = GetSpecialNumberFromNumber(personalDayNumber,true);
-            return personalDay;
+            return GetSpecialNumberFromNumber(personalDayNumber,true);
         }
         #region Private Methods
         /// <summary>

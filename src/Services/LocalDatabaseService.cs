@@ -35,7 +35,7 @@ namespace Numerology.Services
             }
             catch (Exception ex)
             {
-                Acr.UserDialogs.Infrastructure.Log.Debug("LocalDatabaseService", ex.Message);
+                Log.Debug("LocalDatabaseService", ex.Message);
                 return false;
             }
         }
@@ -52,7 +52,7 @@ namespace Numerology.Services
             }
             catch(Exception ex)
             {
-                Acr.UserDialogs.Infrastructure.Log.Debug("LocalDatabaseService", ex.Message);
+                Log.Debug("LocalDatabaseService", ex.Message);
                 return false;
             }
         }

@@ -167,9 +167,9 @@ namespace Numerology.ViewModels
 
             // The ad is shown only if the interstitial requested in OnNavigatedTo has already
             // loaded; otherwise the calculation runs without one.
-            if (MarcTron.Plugin.CrossMTAdmob.Current.IsInterstitialLoaded())
+            if (CrossMTAdmob.Current.IsInterstitialLoaded())
             {
-                MarcTron.Plugin.CrossMTAdmob.Current.ShowInterstitial();
+                CrossMTAdmob.Current.ShowInterstitial();
             }
             try
             {
@@ -235,7 +235,7 @@ namespace Numerology.ViewModels
                     // text for 3 while the real count still appears in the output.
                     if (item.Value >= 3)
                     {
-                        mean = await FirebaseService.GetMeans(3.ToString(), item.Key + "ChakraMean");
+                        mean = await FirebaseService.GetMeans("3", item.Key + "ChakraMean");
                     }
                     else
                     {
@@ -364,9 +364,9 @@ namespace Numerology.ViewModels
                 // which the catch reports as a connection problem.
                 string[] pins = NameAnalyse.PinCodeFirstFiveNumber.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
-                NameAnalyse.FirstPinNumberExplanation = await FirebaseService.GetMeans(pins[0].ToString(), Constants.Constants.PinCodeFirstNumberMean);
-                NameAnalyse.SecondPinNumberExplanation = await FirebaseService.GetMeans(pins[1].ToString(), Constants.Constants.PinCodeSecondNumberMean);
-                NameAnalyse.ThirdPinNumberExplanation = await FirebaseService.GetMeans(pins[2].ToString(), Constants.Constants.PinCodeThirdNumberMean);
+                NameAnalyse.FirstPinNumberExplanation = await FirebaseService.GetMeans(pins[0], Constants.Constants.PinCodeFirstNumberMean);
+                NameAnalyse.SecondPinNumberExplanation = await FirebaseService.GetMeans(pins[1], Constants.Constants.PinCodeSecondNumberMean);
+                NameAnalyse.ThirdPinNumberExplanation = await FirebaseService.GetMeans(pins[2], Constants.Constants.PinCodeThirdNumberMean);
 
                 //Her seyi ekledikten sonra name analysis objesini onceden varsa silip yeniden ekleme yapmak gerekiyor
 

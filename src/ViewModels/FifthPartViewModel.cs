@@ -23,14 +23,14 @@ namespace Numerology.ViewModels
             set { SetProperty(ref _isPageVisible, value); }
         }
 
-        System.Timers.Timer timer;
+        Timer timer;
 
         public FifthPartViewModel(INavigationService navigationService, IFirebaseService firebaseService) : base(navigationService, firebaseService)
         {
             // IsPageVisible is always false in a new instance, so this block always runs.
             if (!IsPageVisible)
             {
-                timer = new System.Timers.Timer();
+                timer = new Timer();
                 // 15000 ms = 15 seconds, the longest the user waits if no ad loads or closes.
                 timer.Interval = Constants.Constants.TIME_INTERVAL;//15 Saniye
                 timer.Elapsed += Timer_Elapsed;

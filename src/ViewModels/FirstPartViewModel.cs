@@ -29,7 +29,7 @@ namespace Numerology.ViewModels
         {
             // The 15-second fallback starts at construction, so the time before Initialize runs
             // counts toward it.
-            timer = new System.Timers.Timer();
+            timer = new Timer();
             timer.Interval = Constants.Constants.TIME_INTERVAL;//15 Saniye
             timer.Elapsed += Timer_Elapsed;
             timer.Enabled = true;

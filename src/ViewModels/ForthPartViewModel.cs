@@ -27,7 +27,7 @@ namespace Numerology.ViewModels
 
         public ForthPartViewModel(INavigationService navigationService, IFirebaseService firebaseService) : base(navigationService, firebaseService)
         {
-            timer = new System.Timers.Timer();
+            timer = new Timer();
             // 15000 ms = 15 seconds, after which the content is revealed even if no ad has closed.
             timer.Interval = Constants.Constants.TIME_INTERVAL;//15 Saniye
             timer.Elapsed += Timer_Elapsed;

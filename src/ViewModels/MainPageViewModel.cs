@@ -267,7 +267,7 @@ namespace Numerology.ViewModels
                     // and 2 have their own entries.
                     if (item.Value >= 3)
                     {
-                        resultString = await FirebaseService.GetMeans(3.ToString(), $"{item.Key}ChakraMean");
+                        resultString = await FirebaseService.GetMeans("3", $"{item.Key}ChakraMean");
                     }
                     else
                     {
@@ -398,9 +398,9 @@ namespace Numerology.ViewModels
                 // comma-separated values come back, an IndexOutOfRange ends up in the catch below.
                 string[] pins = NameAnalyse.PinCodeFirstFiveNumber.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
-                NameAnalyse.FirstPinNumberExplanation = await FirebaseService.GetMeans(pins[0].ToString(), Constants.Constants.PinCodeFirstNumberMean);
-                NameAnalyse.SecondPinNumberExplanation = await FirebaseService.GetMeans(pins[1].ToString(), Constants.Constants.PinCodeSecondNumberMean);
-                NameAnalyse.ThirdPinNumberExplanation = await FirebaseService.GetMeans(pins[2].ToString(), Constants.Constants.PinCodeThirdNumberMean);
+                NameAnalyse.FirstPinNumberExplanation = await FirebaseService.GetMeans(pins[0], Constants.Constants.PinCodeFirstNumberMean);
+                NameAnalyse.SecondPinNumberExplanation = await FirebaseService.GetMeans(pins[1], Constants.Constants.PinCodeSecondNumberMean);
+                NameAnalyse.ThirdPinNumberExplanation = await FirebaseService.GetMeans(pins[2], Constants.Constants.PinCodeThirdNumberMean);
 
                 // Set only after every lookup has succeeded, so a partial analysis is never
                 // offered to the user.

@@ -44,11 +44,11 @@ namespace Numerology.ViewModels
             get { return _oldCycle; }
             set { SetProperty(ref _oldCycle, value); }
         }
-        System.Timers.Timer timer;
+        Timer timer;
 
         public NinethPartViewModel(INavigationService navigationService, IFirebaseService firebaseService) : base(navigationService, firebaseService)
         {
-            timer = new System.Timers.Timer();
+            timer = new Timer();
 
             // 15 seconds is the fallback, so a slow or failed ad load cannot keep the page hidden.
             timer.Interval = Constants.Constants.TIME_INTERVAL;

@@ -69,7 +69,7 @@ namespace Numerology.ViewModels
                 // give "XXXX". Zero or negative adds nothing.
                 foreach (var chakra in ChakraValues)
                 {
-                    if (chakra.Key == 2 || chakra.Key == 4 || chakra.Key == 6)
+                    if (Constants.Constants.FamilyChakras.Contains(chakra.Key))
                     {
                         string str = "";
                         for (int a = 0; a < chakra.Value; a++)
