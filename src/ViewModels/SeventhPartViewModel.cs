@@ -49,8 +49,8 @@ namespace Numerology.ViewModels
 
             UserDialogs.Instance.ShowLoading("Yükleniyor...");
 
-            // Handlers are attached after the load call, so a load event raised before line 120
-            // runs would not reach this page.
+            // Handlers are attached after the load call, so a load event raised before they are
+            // attached would not reach this page.
             CrossMTAdmob.Current.LoadInterstitial("ca-app-pub-0000000000000000/0000000000");
             CrossMTAdmob.Current.OnInterstitialLoaded += Current_OnInterstitialLoaded;
             CrossMTAdmob.Current.OnInterstitialClosed += Current_OnInterstitialClosed;
