@@ -49,7 +49,7 @@ namespace Numerology.Constants
         /// follows the current culture, which decides whether 'i' becomes 'I' or 'İ'; both are in
         /// the tables.
         /// </summary>
-        public static char GetTheNumberOfStartingLetter(string name)
+        public static char GetStartingLetter(string name)
         {
             name = name.ToUpper();
             return char.Parse(name.Substring(0,1));
@@ -317,8 +317,9 @@ namespace Numerology.Constants
             return masterNumber.ToString() + "/" + number.ToString();
         }
         /// <summary>
-        /// Each Harmony method passes the first-named number first, so the sign of the difference
-        /// follows the method name.
+        /// LifeGoalAndSoul and LifeGoalAndFate subtract the second number from the life goal;
+        /// SoulAndFate subtracts the soul number from the fate number, in the order of its meaning
+        /// table, HarmonyOfFateAndSoul.
         /// </summary>
         public static HarmonyType HarmonyOfLifeGoalAndSoul(int numOfLifeGoal,int numOfSoul)
         {
@@ -329,9 +330,9 @@ namespace Numerology.Constants
         {
             return GetDifference(numOfLifeGoal,numOfFate);
         }
-        public static HarmonyType HarmonyOfSoulAndFate(int numOfFate, int numOfSoul)
+        public static HarmonyType HarmonyOfSoulAndFate(int numOfSoul, int numOfFate)
         {
-            return GetDifference(numOfSoul,numOfFate);
+            return GetDifference(numOfFate,numOfSoul);
         }
         /// <summary>
         /// Month and day are each reduced to one digit, then their sum is reduced keeping 11 and
@@ -380,7 +381,7 @@ namespace Numerology.Constants
         /// reduced sum, then the reduced sum of the first and fourth digits. Example: 5/3/1990 →
         /// 5,3,1,9,5.
         /// </summary>
-        public static string GetPinCodeFirstFourNumber(DateTime birthDate)
+        public static string GetPinCodeFirstFiveNumber(DateTime birthDate)
         {
             int day = birthDate.Day;
             int month = birthDate.Month;

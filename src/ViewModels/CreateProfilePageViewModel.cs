@@ -173,7 +173,7 @@ namespace Numerology.ViewModels
             }
             try
             {
-                NameAnalyse.FirstLetterNumber = StaticMethods.GetTheNumberOfStartingLetter(NameAnalyse.NameOfPerson).ToString();
+                NameAnalyse.FirstLetterNumber = StaticMethods.GetStartingLetter(NameAnalyse.NameOfPerson).ToString();
                 NameAnalyse.FirstLetterExplanation = await FirebaseService.GetMeans(NameAnalyse.FirstLetterNumber, Constants.Constants.LettersMeans);
 
                 var effectsOfLetters = StaticMethods.GetEffectsOfLetters(NameAnalyse.NameOfPerson);
@@ -358,7 +358,7 @@ namespace Numerology.ViewModels
                 NameAnalyse.OldCycleTitle = value_OldAgePeriodEffect.Title;
                 NameAnalyse.OldAgePeriodEffectExplanation = value_OldAgePeriodEffect.Result.ToLinedString();
 
-                NameAnalyse.PinCodeFirstFiveNumber = StaticMethods.GetPinCodeFirstFourNumber(NameAnalyse.BirthDate);
+                NameAnalyse.PinCodeFirstFiveNumber = StaticMethods.GetPinCodeFirstFiveNumber(NameAnalyse.BirthDate);
 
                 // At least three comma-separated values are required; fewer raise IndexOutOfRange,
                 // which the catch reports as a connection problem.

@@ -200,7 +200,7 @@ namespace Numerology.ViewModels
             try
             {
                 //=====First part Calculation=======
-                NameAnalyse.FirstLetterNumber = StaticMethods.GetTheNumberOfStartingLetter(NameAnalyse.NameOfPerson).ToString();
+                NameAnalyse.FirstLetterNumber = StaticMethods.GetStartingLetter(NameAnalyse.NameOfPerson).ToString();
                 // GetMeans keys are the number as text, so the ToString form of each number must
                 // match the keys in the remote tables.
                 NameAnalyse.FirstLetterExplanation = await FirebaseService.GetMeans(NameAnalyse.FirstLetterNumber, Constants.Constants.LettersMeans);
@@ -393,7 +393,7 @@ namespace Numerology.ViewModels
                 NameAnalyse.OldAgePeriodEffectExplanation = oldResult.Result.ToLinedString();
 
                 //***************PinCode******************
-                NameAnalyse.PinCodeFirstFiveNumber = StaticMethods.GetPinCodeFirstFourNumber(NameAnalyse.BirthDate);
+                NameAnalyse.PinCodeFirstFiveNumber = StaticMethods.GetPinCodeFirstFiveNumber(NameAnalyse.BirthDate);
                 // The next three lines index pins[0] to pins[2]; if fewer than three
                 // comma-separated values come back, an IndexOutOfRange ends up in the catch below.
                 string[] pins = NameAnalyse.PinCodeFirstFiveNumber.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);

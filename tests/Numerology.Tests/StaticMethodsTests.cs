@@ -109,9 +109,9 @@ namespace Numerology.Tests
         [Fact]
         public void PinCodeHoldsDayMonthYearTheirSumAndDayPlusSum()
         {
-            Assert.Equal("5,3,1,9,5", StaticMethods.GetPinCodeFirstFourNumber(new DateTime(1990, 3, 5)));
+            Assert.Equal("5,3,1,9,5", StaticMethods.GetPinCodeFirstFiveNumber(new DateTime(1990, 3, 5)));
             // 29 -> 2, 12 -> 3, 1985 -> 5, 2+3+5 = 10 -> 1, 2+1 = 3.
-            Assert.Equal("2,3,5,1,3", StaticMethods.GetPinCodeFirstFourNumber(new DateTime(1985, 12, 29)));
+            Assert.Equal("2,3,5,1,3", StaticMethods.GetPinCodeFirstFiveNumber(new DateTime(1985, 12, 29)));
         }
 
         [Fact]
